@@ -1,4 +1,4 @@
-import re, subprocess, time
+import re, subprocess, time, uuid
 import pytest, requests
 
 URL = 'http://127.0.0.1:8080'
@@ -30,4 +30,14 @@ def test_admin_home_buttons_lead_to_card_pages():
     for button in ('pop_card', 'mas_card'):
         r = post(requests.Session(), '/admin/admin_home.aspx', **{button: 'go'})
         assert r.url == URL + '/admin/%s.aspx' % button
+
+
+@pytest.mark.parametrize('page,other', [('mas_card', 'pop_card'), ('pop_card', 'mas_card')])
+def test_inserted_card_is_listed_on_its_page_only(page, other):
+    s = requests.Session()
+    fields = {k: k + uuid.uuid4().hex for k in ('cid', 'ctype', 'cstype', 'cv', 'ins', 'path')}
+    r = post(s, '/admin/%s.aspx' % page, insert='Insert', **fields)
+    grid = s.get(URL + '/admin/%s.aspx' % other).text
+    for value in fields.values():
+        assert '<td>%s</td>' % value in r.text and value not in grid
 

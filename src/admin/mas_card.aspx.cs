@@ -30,6 +30,8 @@ public partial class admin_mas_card : System.Web.UI.Page
         da = new SqlDataAdapter("select * from card_master", con);
         dt = new DataTable();
         da.Fill(dt);
+        grid.DataSource = dt;
+        grid.DataBind();
         #endregion
     }
 

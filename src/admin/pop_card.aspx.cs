@@ -29,6 +29,8 @@ public partial class admin_pop_card : System.Web.UI.Page
         da = new SqlDataAdapter("select * from popular", con);
         dt = new DataTable();
         da.Fill(dt);
+        grid.DataSource = dt;
+        grid.DataBind();
         #endregion
     }
 
