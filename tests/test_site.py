@@ -41,3 +41,26 @@ def test_inserted_card_is_listed_on_its_page_only(page, other):
     for value in fields.values():
         assert '<td>%s</td>' % value in r.text and value not in grid
 
+
+def log_in(s, pwd):
+    return post(s, '/index.aspx', uid='admin', pwd=pwd, login='Log in')
+
+
+def test_log_in_shows_user_and_logout_link():
+    r = log_in(requests.Session(), 'admin')
+    assert r.url == URL + '/admin/admin_home.aspx'
+    assert 'welcome admin' in r.text and 'logout.aspx' in r.text
+
+
+def test_wrong_password_stays_on_index_logged_out():
+    r = log_in(requests.Session(), 'wrong')
+    assert r.url == URL + '/index.aspx' and 'wrong user id or password' in r.text
+    assert 'welcome' not in r.text and 'logout.aspx' not in r.text
+
+
+def test_logout_clears_session():
+    s = requests.Session()
+    log_in(s, 'admin')
+    assert s.get(URL + '/logout.aspx').url == URL + '/index.aspx'
+    home = s.get(URL + '/admin/admin_home.aspx').text
+    assert 'welcome' not in home and 'logout.aspx' not in home
