@@ -30,6 +30,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
             da.SelectCommand.Parameters.AddWithValue("@uid", Convert.ToString(Session["uid"]));
             dt = new DataTable();
             da.Fill(dt);
+            con.Close();
             #endregion
 
             #region User Name label

@@ -26,6 +26,7 @@ public partial class index : System.Web.UI.Page
         da.SelectCommand.Parameters.AddWithValue("@pwd", pwd.Text);
         dt = new DataTable();
         da.Fill(dt);
+        con.Close();
         if (dt.Rows.Count > 0)
         {
             Session["uid"] = uid.Text;

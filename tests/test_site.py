@@ -26,6 +26,12 @@ def post(s, page, **fields):
     return s.post(URL + page, data=data)
 
 
+def db_connections():
+    """Counts the open connections to the SQL Server stand-in on port 1433."""
+    rows = [r.split() for r in open('/proc/net/tcp').read().splitlines()[1:]]
+    return sum(r[1].endswith(':0599') and r[3] == '01' for r in rows)
+
+
 def test_admin_home_buttons_lead_to_card_pages():
     for button in ('pop_card', 'mas_card'):
         r = post(requests.Session(), '/admin/admin_home.aspx', **{button: 'go'})
@@ -40,6 +46,7 @@ def test_inserted_card_is_listed_on_its_page_only(page, other):
     grid = s.get(URL + '/admin/%s.aspx' % other).text
     for value in fields.values():
         assert '<td>%s</td>' % value in r.text and value not in grid
+    assert db_connections() <= 1
 
 
 def log_in(s, pwd):
@@ -50,6 +57,7 @@ def test_log_in_shows_user_and_logout_link():
     r = log_in(requests.Session(), 'admin')
     assert r.url == URL + '/admin/admin_home.aspx'
     assert 'welcome admin' in r.text and 'logout.aspx' in r.text
+    assert db_connections() <= 1
 
 
 def test_wrong_password_stays_on_index_logged_out():

@@ -30,6 +30,7 @@ public partial class admin_mas_card : System.Web.UI.Page
         da = new SqlDataAdapter("select * from card_master", con);
         dt = new DataTable();
         da.Fill(dt);
+        con.Close();
         grid.DataSource = dt;
         grid.DataBind();
         #endregion
@@ -48,7 +49,9 @@ public partial class admin_mas_card : System.Web.UI.Page
         cmd.Parameters.AddWithValue("@cover", cv.Text);
         cmd.Parameters.AddWithValue("@inside", ins.Text);
         cmd.Parameters.AddWithValue("@path", path.Text);
+        con.Open();
         cmd.ExecuteNonQuery();
+        con.Close();
         Response.Write("record inserted...");
         Response.Redirect("~/admin/mas_card.aspx"); 
         #endregion

@@ -29,6 +29,7 @@ public partial class admin_pop_card : System.Web.UI.Page
         da = new SqlDataAdapter("select * from popular", con);
         dt = new DataTable();
         da.Fill(dt);
+        con.Close();
         grid.DataSource = dt;
         grid.DataBind();
         #endregion
@@ -47,7 +48,9 @@ public partial class admin_pop_card : System.Web.UI.Page
         cmd.Parameters.AddWithValue("@cover", cv.Text);
         cmd.Parameters.AddWithValue("@inside", ins.Text);
         cmd.Parameters.AddWithValue("@path", path.Text);
+        con.Open();
         cmd.ExecuteNonQuery();
+        con.Close();
         Response.Write("record inserted...");
         Response.Redirect("~/admin/pop_card.aspx"); 
         #endregion
