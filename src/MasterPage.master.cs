@@ -36,8 +36,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
             #region User Name label
             if (dt.Rows.Count > 0)
             {
-                string userid = "welcome " + (string)Session["uid"];
-                user.Text = userid;
+                user.Text = "welcome " + Session["uid"];
             }
             #endregion
         }
